@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Drag : MonoBehaviour
+{
+    void OnMouseDrag()
+    {
+        Vector3 point = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        transform.position = new Vector3(point.x, point.y, transform.position.z);
+    }
+}
