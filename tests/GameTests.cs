@@ -160,6 +160,7 @@ public class GameTests
         Play(7, "wait 1");
         GameManager.Instance.selection_pottery_count = 2;
         Type("drop piece_1 spot_2", "wait 1");
+        Assert.Equal(At("spot_2").x, At("piece_1").x);
         Assert.Equal(0, GameManager.Instance.place_count);
         Assert.DoesNotContain(last_scene_script.instance.shape2_place, p => p.GetComponent<SpriteRenderer>().enabled);
         Type("drop piece_1 spot_1", "wait 1");
