@@ -83,6 +83,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray())
                 if (r.owner && r.frame < frames && time >= r.due - 1e-4) Step(r);
             routines.RemoveAll(r => !r.owner);
+            foreach (Animator a in objects.SelectMany(o => o.components.OfType<Animator>()).ToList()) a.Animate();
             if (pending >= 0) LoadNow(pending);
         }
 
@@ -280,9 +281,19 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public void Play(string stateName) => Engine.Show($"{gameObject.name} plays {stateName}");
+        string next;
 
-        public void Rebind() { }
+        // As in Unity, the state that Play asks for is taken at the frame's animation step; a Rebind
+        // before that resets the animator to its default state and drops it.
+        public void Play(string stateName) => next = stateName;
+
+        public void Rebind() => next = null;
+
+        internal void Animate()
+        {
+            if (next != null) Engine.Show($"{gameObject.name} plays {next}");
+            next = null;
+        }
     }
 
     public class ParticleSystem : Component

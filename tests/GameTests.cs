@@ -80,6 +80,8 @@ public class GameTests
         Type("diging_button", "wait 2.5", "droping_button", "wait 9");
         Type(Repeat(2, "diging2_button", "wait 2.5", "droping2_button", "wait 4.5"));
         Type("diging2_button", "wait 2.5", "droping2_button", "wait 8");
+        Assert.Equal(3, screen.ToString().Split("karain plays mud_droping_animation").Length - 1);
+        Assert.Equal(3, screen.ToString().Split("karain plays drop_in_tralli").Length - 1);
         Assert.Equal(13.36f, At("heavy_truck").x, 3);
         NextLeadsTo("4_delivery_scene");
     }

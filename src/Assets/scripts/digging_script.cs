@@ -201,7 +201,6 @@ public class digging_script : MonoBehaviour {
             GameObject.Find("karain").GetComponent<Animator>().Rebind();
             GameObject.Find("karain").GetComponent<Animator>().Play("mud_droping_animation");
             GameObject.Find("karain").GetComponent<Animator>().enabled = true;
-            GameObject.Find("karain").GetComponent<Animator>().Rebind();
             yield return new WaitForSeconds(2);
 
             GameObject.Find("holder_mud").GetComponent<SpriteRenderer>().enabled = false;
@@ -354,7 +353,6 @@ public class digging_script : MonoBehaviour {
             GameObject.Find("karain").GetComponent<Animator>().Rebind();
             GameObject.Find("karain").GetComponent<Animator>().Play("drop_in_tralli");
             GameObject.Find("karain").GetComponent<Animator>().enabled = true;
-            GameObject.Find("karain").GetComponent<Animator>().Rebind();
             yield return new WaitForSeconds(1.5f);
 
             GameObject.Find("holder_mud").GetComponent<SpriteRenderer>().enabled = false;
