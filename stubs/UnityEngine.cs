@@ -191,25 +191,25 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Transform up;
+        Transform parentTransform;
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Vector3 localEulerAngles;
 
         public Vector3 position
         {
-            get => up == null ? localPosition : up.position + localPosition;
-            set => localPosition = up == null ? value : value - up.position;
+            get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
+            set => localPosition = parentTransform == null ? value : value - parentTransform.position;
         }
 
         // As in Unity, a new parent keeps the object where it stands in the world.
         public Transform parent
         {
-            get => up;
+            get => parentTransform;
             set
             {
                 Vector3 stands = position;
-                up = value;
+                parentTransform = value;
                 position = stands;
             }
         }
@@ -217,11 +217,11 @@ namespace UnityEngine
         // A missing child is added blank and hidden: the scripts reach through here what the scene hides.
         public Transform Find(string name)
         {
-            GameObject child = Engine.objects.Find(o => o.transform.up == this && o.name == name);
+            GameObject child = Engine.objects.Find(o => o.transform.parentTransform == this && o.name == name);
             if (child == null)
             {
                 child = new GameObject(name) { active = false };
-                child.transform.up = this;
+                child.transform.parentTransform = this;
             }
             return child.transform;
         }
