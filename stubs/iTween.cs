@@ -36,7 +36,7 @@ public class iTween : MonoBehaviour
         tween.kind = kind;
         tween.args = args;
         tween.local = args["islocal"] is true;
-        tween.from = tween.value;
+        tween.from = tween.current;
         tween.to = args["position"] is Vector3 goal ? goal : tween.from;
         if (args.ContainsKey("x")) tween.to.x = Convert.ToSingle(args["x"]);
         if (args.ContainsKey("y")) tween.to.y = Convert.ToSingle(args["y"]);
@@ -46,7 +46,7 @@ public class iTween : MonoBehaviour
         tween.ease = ease is string name ? Enum.Parse<EaseType>(name) : ease is EaseType type ? type : EaseType.linear;
     }
 
-    Vector3 value
+    Vector3 current
     {
         get => kind == "scale" ? transform.localScale : kind == "rotate" ? transform.localEulerAngles
             : local ? transform.localPosition : transform.position;
@@ -64,10 +64,10 @@ public class iTween : MonoBehaviour
         elapsed += Time.deltaTime;
         if (elapsed < time - 1e-4f)
         {
-            value = from + (to - from) * Eased(elapsed / time);
+            current = from + (to - from) * Eased(elapsed / time);
             return;
         }
-        value = to;
+        current = to;
         Engine.Show($"{gameObject.name} arrives at {to}" + (kind == "move" ? "" : " (" + kind + ")"));
         Destroy(this);
         if (args["oncomplete"] is string message)
